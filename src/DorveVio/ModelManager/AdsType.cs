@@ -1,0 +1,6 @@
+public enum AdsType
+{
+    Banner = 0,
+    Insert = 1,
+    Reward = 2,
+}
