@@ -12,6 +12,7 @@ namespace BrivaRix.NorteFen
 		#region Life_Cycle
 		public void Start()
 		{
+			GameInit(new GameController(new PlayController(), new GameViewController(), new HiStudioGames.Ads.AdClient()));
 		}
 
 		public void GameInit(IGameController gameController)
