@@ -24,19 +24,19 @@ namespace BrivaRix.Common
         public void StopBgMusic()
         {
             musicSource.Stop();
-            Debug.Log("BgMusic stopped");
+            Debug.Log("BgMusic stopped, playing: " + musicSource.isPlaying);
         }
 
         public void Mute()
         {
             soundSource.mute = true;
-            Debug.Log("Sound muted");
+            Debug.Log("Sound muted: " + soundSource.mute);
         }
 
         public void OpenSound()
         {
             soundSource.mute = false;
-            Debug.Log("Sound on");
+            Debug.Log("Sound muted: " + soundSource.mute);
         }
     }
 }

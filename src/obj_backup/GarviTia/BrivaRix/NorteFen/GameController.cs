@@ -83,11 +83,12 @@ namespace BrivaRix.NorteFen
             MaxLevelId = PlayerPrefs.GetInt("MaxCurrentLevel", 1);
             CurrentLevelId = PlayerPrefs.GetInt("CurrentLevel", 1);
             TodayOpenTimes = PlayerPrefs.GetInt("TodayOpenTimes", 1);
-            PlayerPrefs.SetString("LastOpenDate", DateTime.Now.Date.ToString());
-            if (DateTime.Compare(DateTime.Parse(PlayerPrefs.GetString("LastOpenDate")), DateTime.Now.Date) == 0)
+            if (DateTime.Compare(DateTime.Parse(PlayerPrefs.GetString("LastOpenDate", DateTime.MinValue.ToString())), DateTime.Now.Date) != 0)
             {
-                PlayerPrefs.SetInt("TodayOpenTimes", TodayOpenTimes++);
+                TodayOpenTimes = 0;
             }
+            PlayerPrefs.SetString("LastOpenDate", DateTime.Now.Date.ToString());
+            PlayerPrefs.SetInt("TodayOpenTimes", ++TodayOpenTimes);
 
 
 
