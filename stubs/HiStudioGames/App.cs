@@ -27,7 +27,10 @@ namespace HiStudioGames.App
 
         public static DistChannels DistChannels { get; set; } = SdkSettings.Current.DistChannel;
 
-        public static bool IsEU { get; set; } = SdkSettings.Current.IsEU;
+        public static bool IsEU
+        {
+            get { return SdkSettings.Current.IsEU; }
+        }
 
         public static bool IsUserSetGdpr()
         {
