@@ -87,6 +87,7 @@ namespace BrivaRix.Tests
             game.LevelCompleted(7);
             game.LevelCompleted(3);
             Assert.Equal(new[] { 4, 8, 8 }, new[] { game.CurrentLevelId, game.MaxLevelId, PlayerPrefs.GetInt("MaxCurrentLevel") });
+            Assert.Equal(4, Game.Start().CurrentLevelId);
 
             game.LevelCompleted(12);
             Assert.True(game.IsClearance());
@@ -94,6 +95,7 @@ namespace BrivaRix.Tests
 
             game.LevelCompleted(5);
             Assert.Equal(new[] { 6, 0 }, new[] { game.CurrentLevelId, PlayerPrefs.GetInt("ComingSoon") });
+            Assert.Equal(6, Game.Start().CurrentLevelId);
             game.LevelCompleted(12);
             Assert.Equal(new[] { 12, 2 }, new[] { game.CurrentLevelId, PlayerPrefs.GetInt("ComingSoon") });
             Assert.Equal(300, game.GetLevelReward(12).Single()[ItemIDType.Currency]);

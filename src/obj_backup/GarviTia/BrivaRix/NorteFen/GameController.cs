@@ -226,7 +226,7 @@ namespace BrivaRix.NorteFen
                 if (levelId < MAX_LEVEL_ID)
                 {
                     CurrentLevelId = levelId + 1;
-                    PlayerPrefs.SetInt("CurrentLevel", levelId);
+                    PlayerPrefs.SetInt("CurrentLevel", CurrentLevelId);
                     if (CurrentLevelId > MaxLevelId)
                     {
                         MaxLevelId = CurrentLevelId;
@@ -251,7 +251,7 @@ namespace BrivaRix.NorteFen
                     CurrentLevelId = MAX_LEVEL_ID;
                     PlayerPrefs.SetInt("ComingSoon", 2);
                 }
-                PlayerPrefs.SetInt("CurrentLevel", levelId);
+                PlayerPrefs.SetInt("CurrentLevel", CurrentLevelId);
                 PlayerPrefs.SetInt("MaxCurrentLevel", MAX_LEVEL_ID);
             }
             ResetBanner();
