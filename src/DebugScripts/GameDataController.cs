@@ -121,15 +121,15 @@ public class GameDataController {
 
     private List<Chapter> GetChapterListByPackId(int subjectId, List<Chapter> chapterList)
     {
-        List<Chapter> tempRhapterList = new List<Chapter>();
+        List<Chapter> tempChapterList = new List<Chapter>();
         for (int i = 0; i < chapterList.Count; i++)
         {
             if (chapterList[i].ChapterInfo.ParentSubjectId.Equals(subjectId))
             {
-                tempRhapterList.Add(chapterList[i]);
+                tempChapterList.Add(chapterList[i]);
             }
         }
-        return tempRhapterList;
+        return tempChapterList;
     }
 
     private List<RewardItem> GetRewardItems(string RewardItemString)

@@ -97,7 +97,7 @@ public sealed class AppParamsController
     {
         if (!string.IsNullOrEmpty(itemConfigString.Trim()))
         {
-            List<GameItemConfig> adList = new List<GameItemConfig>();
+            List<GameItemConfig> itemList = new List<GameItemConfig>();
             var arrItems = itemConfigString.Split('|');
             for (int i = 0; i < arrItems.Length; i++)
             {
@@ -108,9 +108,9 @@ public sealed class AppParamsController
                     InitialCount = int.Parse((item[1]).ToString()),
                     initialParice = int.Parse((item[2]).ToString())
                 };
-                adList.Add(game);
+                itemList.Add(game);
             }
-            return adList;
+            return itemList;
         }
 
         return null;

@@ -14,7 +14,7 @@ namespace BrivaRix.NorteFen
 {
 	public class IAPController : IIAPDelegate
     {
-        private Action<RestoreData> callBack;
+        private Action<RestoreData> restoreDataCallBack;
         private IGameController gameController;
         internal List<IAPInfoResource> IAPItems;        
         List<string> saveIAPItem = new List<string>() { };
@@ -31,7 +31,7 @@ namespace BrivaRix.NorteFen
 
 		public void Restore(Action<RestoreResult> callBack, Action<RestoreData> resotreCallBack)
 		{
-            this.callBack = resotreCallBack;
+            this.restoreDataCallBack = resotreCallBack;
             IAPService.Restore(callBack);
 		}
 
@@ -159,10 +159,10 @@ namespace BrivaRix.NorteFen
                     }
                 }
 			}
-            if (this.callBack != null && this.callBack.Target != null)
+            if (this.restoreDataCallBack != null && this.restoreDataCallBack.Target != null)
             {
-                this.callBack(restoreData);
-                this.callBack = null;
+                this.restoreDataCallBack(restoreData);
+                this.restoreDataCallBack = null;
             }
 		}
 	}

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace BrivaRix.Tests
 {
-    public class JobTests
+    public class GameControllerTests
     {
         private static GameController NewGame(int maxLevel = 1)
         {
