@@ -104,9 +104,9 @@ public sealed class AppParamsController
                 var item = arrItems[i].Split('_');
                 var game = new GameItemConfig
                 {
-                    ItemIDType = (ItemIDType)(int.Parse((item[0]).ToString())),
-                    InitialCount = int.Parse((item[1]).ToString()),
-                    initialParice = int.Parse((item[2]).ToString())
+                    ItemIDType = (ItemIDType)int.Parse(item[0]),
+                    InitialCount = int.Parse(item[1]),
+                    initialParice = int.Parse(item[2])
                 };
                 itemList.Add(game);
             }
@@ -127,9 +127,9 @@ public sealed class AppParamsController
                 var ad = arrAds[i].Split('_');
                 var game = new GameAdConfig
                 {
-                    AdsType = (AdsType)(int.Parse((ad[0]).ToString())),
-                    StartLevelId = int.Parse((ad[1]).ToString()),
-                    Cd = int.Parse((ad[2]).ToString())
+                    AdsType = (AdsType)int.Parse(ad[0]),
+                    StartLevelId = int.Parse(ad[1]),
+                    Cd = int.Parse(ad[2])
                 };
                 adList.Add(game);
             }

@@ -93,7 +93,7 @@ namespace BrivaRix.NorteFen
 
 
             string playerData = PlayerPrefs.GetString("PlayerData");
-            Dictionary<ItemIDType, int> ItemDB = new Dictionary<ItemIDType, int>();
+            Dictionary<ItemIDType, int> ItemDB;
             Dictionary<ItemIDType, int> ItemValue = new Dictionary<ItemIDType, int>();
 
             for (int i = 0; i < appParamsController.GameItemConfigList.Count; i++)

@@ -112,20 +112,14 @@ namespace BrivaRix.NorteFen
 
 		public void AddAllNotifications()
 		{
-			int numOfNotifications = notificationNumbers;
 			var tmpList = notificationTime.Trim().Split(new [] { ':' });
 			int hour = int.Parse(tmpList[0]);
 			int minute = int.Parse(tmpList[1]);
-				
-			string title1 = notificationTitle;
-			string message1 = notificationMessage;
-			string title2 = notificationTitle;
-			string message2 = notificationMessage;
 			int curDay = 0;
-			for (int i = 0; i < numOfNotifications; i++)
+			for (int i = 0; i < notificationNumbers; i++)
 			{
 				curDay += (i + 1);
-				LocalNotifyServices.AddNotification(title1, message1, title2, message2, m_notifyIds[i], curDay, hour, minute
+				LocalNotifyServices.AddNotification(notificationTitle, notificationMessage, notificationTitle, notificationMessage, m_notifyIds[i], curDay, hour, minute
 					, NotifyRepeatMode.DontRepeat, m_notifyIds[i].ToString());            
 			}
 		}

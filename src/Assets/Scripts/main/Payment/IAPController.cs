@@ -81,7 +81,7 @@ namespace BrivaRix.NorteFen
                     this.gameController.AddItem(ItemIDType.RemoveAds, 1);
                 }
 
-            } else if (Convert.ToBoolean(data.is_removeads) && Convert.ToBoolean(data.is_removeads) && this.gameController.ItemCount(ItemIDType.RemoveAds) <= 0) {
+            } else if (Convert.ToBoolean(data.is_removeads) && this.gameController.ItemCount(ItemIDType.RemoveAds) <= 0) {
                 this.gameController.AddItem(ItemIDType.RemoveAds, 1);
             }
 
